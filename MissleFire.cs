@@ -6,7 +6,7 @@ namespace Pazinga
     public class MissleFire : WarObject
     {
 
-        private float a;
+        private float health;
      
 
         
@@ -34,8 +34,8 @@ namespace Pazinga
 
         public float Health
         {
-            get { return a; }
-            set { a = value; }
+            get { return health; }
+            set { health = value; }
         }
 
         public void DrawMissleFire(SpriteBatch sp, Texture2D Tex)

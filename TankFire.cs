@@ -6,7 +6,7 @@ namespace Pazinga
     public class TankFire : WarObject
     {
        
-        private float b;
+        private float health;
 
 
 
@@ -28,8 +28,8 @@ namespace Pazinga
 
         public float Health
         {
-            get { return b; }
-            set { b = value; }
+            get { return health; }
+            set { health = value; }
         }
 
         public void DrawTankFire(SpriteBatch sp, Texture2D Tex)
