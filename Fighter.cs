@@ -11,7 +11,7 @@ namespace Pazinga
     public class Fighter : WarObject
     {
         private int missleCount;
-        private float Acceleration { get; set; }
+        private float Speed { get; set; }
         public int MissleCount
         {
             get { return missleCount; }
@@ -32,22 +32,22 @@ namespace Pazinga
         public Missle MissleType { get; set; }
 
         /// <summary>
-        /// Accelerate is the number of pixels subtracted from X each frame, so a negative value
+        /// The speed is the number of pixels subtracted from X each frame, so a negative value
         /// moves right. w and h size the hit box.
         /// </summary>
-        public Fighter(float Accelerate, int w,int h)
+        public Fighter(float speed, int w,int h)
         {
             Height = h;
             Width = w;
             missleCount = 3;
-            Acceleration = Accelerate;
+            Speed = speed;
             X = 850;
-            int pro = DateTime.Now.Millisecond;
+            int seed = DateTime.Now.Millisecond;
             // Y is between 50 and 149. It is seeded from the clock's millisecond, and the loop
             // then spins until that changes, so fighters made in a row get different seeds.
-            Y = new Random(pro).Next(50,150);
-            while (DateTime.Now.Millisecond == pro) ;//This second fix will fix a bug where the y is the same for all instances
-            if (Accelerate < 0)
+            Y = new Random(seed).Next(50,150);
+            while (DateTime.Now.Millisecond == seed) ;//This second fix will fix a bug where the y is the same for all instances
+            if (speed < 0)
                 X = -50;//this fixes the drawing light flicker the moment a fighter is created.
             this.MissleType = Missle.M1;
             this.alive = true;
@@ -56,7 +56,7 @@ namespace Pazinga
         //Call this method to update the position
         public void update()
         {
-            X -= Acceleration;
+            X -= Speed;
             // While off-screen left the count is held at 1, so once X drops below 0 the starting 3
             // are replaced. A fighter wrapped to -200 re-enters with exactly one missile.
             if (this.x < 0)
