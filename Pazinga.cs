@@ -27,7 +27,7 @@ namespace Pazinga
         private List<TankFire> TankFires;
         private Tank Tank_Obj;
 
-        private Texture2D PazingaText, TankFire, TierBackground, Texture_Tank, MovementButtonTexture, FireButton, F1_Fighter, MissleTexture;
+        private Texture2D PazingaText, TankFireTexture, TierBackground, Texture_Tank, MovementButtonTexture, FireButton, F1_Fighter, MissleTexture;
         private float Tank_Xspace;
 
         private SpriteFont SmallFont, BigFont;
@@ -97,7 +97,7 @@ namespace Pazinga
             FireButton = Content.Load<Texture2D>("FireButton");
             BigFont = Content.Load<SpriteFont>("HeaderFont");
             PazingaText = Content.Load<Texture2D>("Pazinga");
-            TankFire = Content.Load<Texture2D>("Missels\\T1");
+            TankFireTexture = Content.Load<Texture2D>("Missels\\T1");
             MissleTexture = Content.Load<Texture2D>(@"Missels\M1");
             Texture_Tank = Content.Load<Texture2D>("Tank");
             F1_Fighter = Content.Load<Texture2D>(@"AirFighters\A6");
@@ -189,7 +189,7 @@ namespace Pazinga
                     }
 
                     //Check if the fighter too close to the tank weapon and let the fighter use weapon
-                    FighterCloseobTankAndFire();
+                    FighterCloseToTankAndFire();
 
 
                     //Remove the tank fires that left the screen
@@ -353,7 +353,7 @@ namespace Pazinga
 
 
         //Check if the tank and path are too close to each ather, if yes then fire!
-        private void FighterCloseobTankAndFire()
+        private void FighterCloseToTankAndFire()
         {
             for (int i = 0; i < Fighters.Count; ++i)
             {
@@ -363,13 +363,13 @@ namespace Pazinga
                 // is checked every frame, so MissleCount alone limits how many missiles leave.
                 if (Math.Abs(h.X - Tank_Xspace) < 30)
                 {
-                    FighterLunchMissle(h);
+                    FighterLaunchMissle(h);
                 }
             }
         }
 
-        //Called by the closedTankandFire method
-        public void FighterLunchMissle(Fighter f)
+        //Called by the FighterCloseToTankAndFire method
+        public void FighterLaunchMissle(Fighter f)
         {
             if (f.MissleCount > 0)
             {
@@ -414,7 +414,7 @@ namespace Pazinga
 
                     foreach (TankFire h in TankFires)
                     {
-                        h.DrawTankFire(spriteBatch, TankFire);
+                        h.DrawTankFire(spriteBatch, TankFireTexture);
                     }
 
                     foreach (MissleFire h in Missles)
@@ -447,7 +447,7 @@ namespace Pazinga
 
                     foreach (TankFire h in TankFires)
                     {
-                        h.DrawTankFire(spriteBatch, TankFire);
+                        h.DrawTankFire(spriteBatch, TankFireTexture);
                     }
 
                     foreach (MissleFire h in Missles)
