@@ -403,7 +403,7 @@ namespace Pazinga
 
                 case GameState.Play:
                     spriteBatch.Draw(TierBackground, new Rectangle(0, 0, 800, 480), Color.White);
-                    spriteBatch.Draw(Texture_Tank, new Vector2((int)Tank_Xspace, 440), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(Texture_Tank, new Vector2((int)Tank_Xspace, 440), Color.White);
                     foreach (Fighter f in Fighters)
                     {
                         f.DrawFighter(spriteBatch, F1_Fighter);
@@ -422,20 +422,20 @@ namespace Pazinga
                         h.DrawMissleFire(spriteBatch, MissleTexture);
                     }
 
-                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(720,400,80,80),Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(0, 400, 80, 80), null, Microsoft.Xna.Framework.Color.White, 0, Vector2.Zero, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0);
+                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(720,400,80,80),Color.White);
+                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(0, 400, 80, 80), null, Color.White, 0, Vector2.Zero, SpriteEffects.FlipHorizontally, 0);
 
-                    spriteBatch.Draw(FireButton, new Rectangle(720, 320, 80, 80), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(FireButton, new Rectangle(720, 320, 80, 80), Color.White);
                     // Each cannon's remaining count is drawn over its fire button.
-                    spriteBatch.DrawString(SmallFont, Tank_Obj.RightFireCount.ToString(), new Vector2(750, 340), Microsoft.Xna.Framework.Color.Black);
+                    spriteBatch.DrawString(SmallFont, Tank_Obj.RightFireCount.ToString(), new Vector2(750, 340), Color.Black);
 
-                    spriteBatch.Draw(FireButton, new Rectangle(0, 320, 80, 80), null, Microsoft.Xna.Framework.Color.White, 0, Vector2.Zero, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0);
-                    spriteBatch.DrawString(SmallFont, Tank_Obj.LeftFireCount.ToString(), new Vector2(30, 340), Microsoft.Xna.Framework.Color.Black);
+                    spriteBatch.Draw(FireButton, new Rectangle(0, 320, 80, 80), null, Color.White, 0, Vector2.Zero, SpriteEffects.FlipHorizontally, 0);
+                    spriteBatch.DrawString(SmallFont, Tank_Obj.LeftFireCount.ToString(), new Vector2(30, 340), Color.Black);
                     break;
 
                 case GameState.GameOver:
                     spriteBatch.Draw(TierBackground, new Rectangle(0, 0, 800, 480), Color.White);
-                    spriteBatch.Draw(Texture_Tank, new Vector2((int)Tank_Xspace, 440), Microsoft.Xna.Framework.Color.White);
+                    spriteBatch.Draw(Texture_Tank, new Vector2((int)Tank_Xspace, 440), Color.White);
                     foreach (Fighter f in Fighters)
                     {
                         f.DrawFighter(spriteBatch, F1_Fighter);
@@ -455,14 +455,14 @@ namespace Pazinga
                         h.DrawMissleFire(spriteBatch, MissleTexture);
                     }
 
-                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(720, 400, 80, 80), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(0, 400, 80, 80),null, Microsoft.Xna.Framework.Color.White,0,Vector2.Zero,Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally,0);
-                    spriteBatch.Draw(FireButton, new Rectangle(720, 320, 80, 80), Microsoft.Xna.Framework.Color.White);
-                    spriteBatch.DrawString(SmallFont, Tank_Obj.RightFireCount.ToString(), new Vector2(750, 340), Microsoft.Xna.Framework.Color.Black);
-                    spriteBatch.Draw(FireButton, new Rectangle(0, 320, 80, 80), null, Microsoft.Xna.Framework.Color.White, 0, Vector2.Zero, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0);
-                    spriteBatch.DrawString(SmallFont, Tank_Obj.LeftFireCount.ToString(), new Vector2(30, 340), Microsoft.Xna.Framework.Color.Black);
+                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(720, 400, 80, 80), Color.White);
+                    spriteBatch.Draw(MovementButtonTexture, new Rectangle(0, 400, 80, 80),null, Color.White,0,Vector2.Zero,SpriteEffects.FlipHorizontally,0);
+                    spriteBatch.Draw(FireButton, new Rectangle(720, 320, 80, 80), Color.White);
+                    spriteBatch.DrawString(SmallFont, Tank_Obj.RightFireCount.ToString(), new Vector2(750, 340), Color.Black);
+                    spriteBatch.Draw(FireButton, new Rectangle(0, 320, 80, 80), null, Color.White, 0, Vector2.Zero, SpriteEffects.FlipHorizontally, 0);
+                    spriteBatch.DrawString(SmallFont, Tank_Obj.LeftFireCount.ToString(), new Vector2(30, 340), Color.Black);
                     // This is drawn last so it sits on top of the frozen play field.
-                    spriteBatch.DrawString(BigFont, "Game Over", new Vector2(310, 220), Microsoft.Xna.Framework.Color.Black);
+                    spriteBatch.DrawString(BigFont, "Game Over", new Vector2(310, 220), Color.Black);
                     break;
 
             }
